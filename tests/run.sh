@@ -9,9 +9,9 @@ check()
     cd "$(mktemp -d)" && touch Elixer_Bootstrapper.exe Other
     [ -z "$3" ] || { mkdir -p Bin/Sub && touch Bin/File Bin/Sub/File; }
     echo "$2" | MONO_IOMAP=all timeout 30 mono "$exe" >/dev/null & pid=$!
-    box=0
-    [ -z "$4" ] || { timeout 30 xdotool search --sync --onlyvisible --name '^OK$' >/dev/null && xdotool key Return; } || box=1
-    if wait $pid && [ $box = 0 ] && eval "$5"; then passed=$((passed + 1)); else echo "FAIL: $1"; failed=$((failed + 1)); fi
+    closed=true
+    [ -z "$4" ] || { timeout 30 xdotool search --sync --onlyvisible --name '^OK$' >/dev/null && xdotool key Return; } || closed=false
+    if wait $pid && $closed && eval "$5"; then passed=$((passed + 1)); else echo "FAIL: $1"; failed=$((failed + 1)); fi
     rm -rf "$PWD"
 }
 check uninstall Yes Bin box '[ ! -e Bin ] && [ ! -e Elixer_Bootstrapper.exe ] && [ -e Other ]'
