@@ -14,10 +14,10 @@ namespace UninstallElixer
             {
                 Console.WriteLine("Are you sure you would like to uninstall Elixer?");
                 Console.WriteLine("Type 'Yes' or 'No' and press enter.");
-                string prompt = Console.ReadLine();
+                string reply = Console.ReadLine();
                 // Comparison is exact and case-sensitive; any other reply, including "yes", exits
                 // without changes or message.
-                if (prompt == "Yes")
+                if (reply == "Yes")
                 {
                     Console.WriteLine("Elixer is being uninstalled. Please wait.");
                     DirectoryInfo dir = new DirectoryInfo(@".\Bin");
